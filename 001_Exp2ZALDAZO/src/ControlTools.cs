@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Exp2ZALDAZO
 {
-	public class ControlTools
+	public partial class ControlTools
 	{
 		#region Obsluga TexBox'ow
 		public static void TextBox_Enter(object sender, EventArgs e)

@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace Exp2ZALDAZO
 {
@@ -11,6 +16,8 @@ namespace Exp2ZALDAZO
         public static string AppRegistryPath = @"SOFTWARE\FENVEREN\Exp2ZALDAZO";
         public static string AppId = "Exp2ZALDAZO";
         public static string KhParametrTable = "kh_Parametr";
+        /// <summary>Liczby w plikach eksportu mają przecinek dziesiętny.</summary>
+        public static NumberFormatInfo FormatLiczb = new NumberFormatInfo { NumberDecimalSeparator = "," };
 
        	public static bool AutentykacjaMieszana = false;
 		public static string Baza = "";
@@ -22,11 +29,12 @@ namespace Exp2ZALDAZO
         /// <summary>
         /// A_fields must have at least as many names as the reader has columns, or indexing throws.
         /// Column types are copied from the reader on the first row only, so an empty result leaves
-        /// every column as string.
+        /// every column as string. A_parameters fill the SQL's ? markers in order.
         /// </summary>
         public static DataView GetDataView(System.Data.OleDb.OleDbConnection A_Connection
                                     , string A_strSQL
-                                    , string[] A_fields)
+                                    , string[] A_fields
+                                    , params object[] A_parameters)
         {
             DataView view = new DataView();
             using (OleDbCommand cmd = new OleDbCommand())
@@ -36,6 +44,8 @@ namespace Exp2ZALDAZO
 
                 cmd.Connection = A_Connection;
                 cmd.CommandText = A_strSQL;
+                foreach (object parameter in A_parameters)
+                    cmd.Parameters.AddWithValue("?", parameter);
                 dataReader = cmd.ExecuteReader();
                 aTblFieldValues = new Object[dataReader.FieldCount];
                     
@@ -63,6 +73,37 @@ namespace Exp2ZALDAZO
                 dataReader.Close();
             } 
             return view;
+        }
+
+        /// <summary>
+        /// Reads what frmParametry saved for an export: the folder in the registry value
+        /// A_strFolderValue and the columns A_fields of the settings record. When either has not
+        /// been saved yet, a message asks for them and null is returned.
+        /// </summary>
+        public static DataRow GetParametry(IWin32Window A_Owner, OleDbConnection A_Connection
+                                    , string A_strFolderValue, string[] A_fields, out string A_strFolder)
+        {
+            RegistryKey appKey = Registry.CurrentUser.OpenSubKey(AppRegistryPath + "\\" + "Parametry");
+            A_strFolder = (appKey == null) ? "" : appKey.GetValue(A_strFolderValue, "").ToString();
+            DataView view = GetDataView(A_Connection, "SELECT " + string.Join(", ", A_fields)
+                                + " FROM adr__Ewid WHERE (adr_Symbol = ?)", A_fields, AppId);
+            if ((A_strFolder.Length == 0) || (view.Count == 0))
+            {
+                MessageBox.Show(A_Owner, "Najpierw ustaw parametry eksportu (przycisk \"Parametry\").",
+                                "Brak parametrów", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return null;
+            }
+            return view[0].Row;
+        }
+
+        /// <summary>
+        /// Writes the export file anew in A_strFolder and returns its path.
+        /// </summary>
+        public static string ZapiszPlik(string A_strFolder, string A_strFile, List<string> A_lines)
+        {
+            string strPath = Path.Combine(A_strFolder, A_strFile);
+            File.WriteAllLines(strPath, A_lines.ToArray(), Encoding.Default);
+            return strPath;
         }
 
         /// <summary>

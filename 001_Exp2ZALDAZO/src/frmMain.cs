@@ -94,15 +94,13 @@ namespace Exp2ZALDAZO
                     OleDbCommandRO.CommandText = sqlCmd;
                     objValue = OleDbCommandRO.ExecuteScalar();
                     if (!Convert.IsDBNull(objValue) && (objValue.ToString().Length > 0))
-                        dateDokWyst = System.DateTime.ParseExact(objValue.ToString(), "yyyy-MM-dd HH:mm:ss",
-                                            new System.Globalization.CultureInfo("pl-PL", true));
+                        dateDokWyst = Convert.ToDateTime(objValue);
 
                     sqlCmd = "SELECT MAX(nzf_Data) FROM nz__Finanse";
                     OleDbCommandRO.CommandText = sqlCmd;
                     objValue = OleDbCommandRO.ExecuteScalar();
                     if (!Convert.IsDBNull(objValue) && (objValue.ToString().Length > 0))
-                        dateNzfData = System.DateTime.ParseExact(objValue.ToString(), "yyyy-MM-dd HH:mm:ss",
-                                            new System.Globalization.CultureInfo("pl-PL", true));
+                        dateNzfData = Convert.ToDateTime(objValue);
 
                     // dateDataSystemu ends as the latest of today, the newest document issue date
                     // and the newest finance date. Example: today 2011-03-01 and a document dated

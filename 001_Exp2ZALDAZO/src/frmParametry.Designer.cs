@@ -322,7 +322,7 @@ namespace Exp2ZALDAZO
 			this.label13.Name = "label13";
 			this.label13.Size = new System.Drawing.Size(205, 13);
 			this.label13.TabIndex = 22;
-			this.label13.Text = "Nie wczytuj towarów o stanie niezerowym:";
+			this.label13.Text = "Nie wczytuj towarów o stanie zerowym:";
 			// 
 			// label7
 			// 

@@ -364,8 +364,7 @@ namespace Exp2ZALDAZO
 		/// <param name="e">Second parameter of handle event.</param>
 		void TxtSkrotEnter(object sender, System.EventArgs e)
 		{
-			// Entering the name box clears it, so the name loaded from the database disappears on
-			// focus.
+			// Entering the name box selects its text, so typing replaces the loaded name.
 			ControlTools.TextBox_Enter(sender, e);
 		}
 		

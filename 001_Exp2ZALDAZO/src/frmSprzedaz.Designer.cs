@@ -1,0 +1,116 @@
+namespace Exp2ZALDAZO
+{
+	partial class frmSprzedaz
+	{
+		private System.ComponentModel.IContainer components = null;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.DateTimePicker dtpOd;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.DateTimePicker dtpDo;
+		private System.Windows.Forms.Button cmdEksportuj;
+		private System.Windows.Forms.Button cmdZamknij;
+		
+		/// <summary>
+		/// Disposing resources used by the form.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		
+		/// <summary>
+		/// Method required by the Windows Forms designer.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.label1 = new System.Windows.Forms.Label();
+			this.dtpOd = new System.Windows.Forms.DateTimePicker();
+			this.label2 = new System.Windows.Forms.Label();
+			this.dtpDo = new System.Windows.Forms.DateTimePicker();
+			this.cmdEksportuj = new System.Windows.Forms.Button();
+			this.cmdZamknij = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			// 
+			// label1
+			// 
+			this.label1.AutoSize = true;
+			this.label1.Location = new System.Drawing.Point(12, 15);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(24, 13);
+			this.label1.TabIndex = 4;
+			this.label1.Text = "Od:";
+			// 
+			// dtpOd
+			// 
+			this.dtpOd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpOd.Location = new System.Drawing.Point(42, 12);
+			this.dtpOd.Name = "dtpOd";
+			this.dtpOd.Size = new System.Drawing.Size(100, 20);
+			this.dtpOd.TabIndex = 0;
+			// 
+			// label2
+			// 
+			this.label2.AutoSize = true;
+			this.label2.Location = new System.Drawing.Point(155, 15);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(24, 13);
+			this.label2.TabIndex = 5;
+			this.label2.Text = "Do:";
+			// 
+			// dtpDo
+			// 
+			this.dtpDo.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpDo.Location = new System.Drawing.Point(185, 12);
+			this.dtpDo.Name = "dtpDo";
+			this.dtpDo.Size = new System.Drawing.Size(100, 20);
+			this.dtpDo.TabIndex = 1;
+			// 
+			// cmdEksportuj
+			// 
+			this.cmdEksportuj.Location = new System.Drawing.Point(129, 45);
+			this.cmdEksportuj.Name = "cmdEksportuj";
+			this.cmdEksportuj.Size = new System.Drawing.Size(75, 23);
+			this.cmdEksportuj.TabIndex = 2;
+			this.cmdEksportuj.Text = "&Eksportuj";
+			this.cmdEksportuj.UseVisualStyleBackColor = true;
+			this.cmdEksportuj.Click += new System.EventHandler(this.CmdEksportujClick);
+			// 
+			// cmdZamknij
+			// 
+			this.cmdZamknij.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.cmdZamknij.Location = new System.Drawing.Point(210, 45);
+			this.cmdZamknij.Name = "cmdZamknij";
+			this.cmdZamknij.Size = new System.Drawing.Size(75, 23);
+			this.cmdZamknij.TabIndex = 3;
+			this.cmdZamknij.Text = "&Zamknij";
+			this.cmdZamknij.UseVisualStyleBackColor = true;
+			// 
+			// frmSprzedaz
+			// 
+			this.AcceptButton = this.cmdEksportuj;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.CancelButton = this.cmdZamknij;
+			this.ClientSize = new System.Drawing.Size(297, 80);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.dtpOd);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.dtpDo);
+			this.Controls.Add(this.cmdEksportuj);
+			this.Controls.Add(this.cmdZamknij);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "frmSprzedaz";
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "Eksport sprzedaży";
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmSprzedazFormClosed);
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+	}
+}
