@@ -77,6 +77,12 @@ namespace Exp2ZALDAZO.Tests
 			return captions;
 		}
 
+		/// <summary>The lines of an export file, in the code page that the shop program reads.</summary>
+		public static string[] Linie(string A_path)
+		{
+			return File.ReadAllLines(A_path, System.Text.Encoding.GetEncoding(1250));
+		}
+
 		public static T Kontrolka<T>(Form A_form, string A_name) where T : Control
 		{
 			return (T)A_form.Controls.Find(A_name, true).Single();

@@ -97,12 +97,13 @@ namespace Exp2ZALDAZO
         }
 
         /// <summary>
-        /// Writes the export file anew in A_strFolder and returns its path.
+        /// Writes the export file anew in A_strFolder, in the Polish Windows code page that the shop
+        /// program reads (no byte order mark), and returns its path.
         /// </summary>
         public static string ZapiszPlik(string A_strFolder, string A_strFile, List<string> A_lines)
         {
             string strPath = Path.Combine(A_strFolder, A_strFile);
-            File.WriteAllLines(strPath, A_lines.ToArray(), Encoding.Default);
+            File.WriteAllLines(strPath, A_lines.ToArray(), Encoding.GetEncoding(1250));
             return strPath;
         }
 
