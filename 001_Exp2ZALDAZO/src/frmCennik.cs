@@ -85,7 +85,7 @@ namespace Exp2ZALDAZO
 							+ Math.Round(Convert.ToDecimal(row["tc_Cena"]), 2, MidpointRounding.AwayFromZero).ToString("0.00", DataInterface.FormatLiczb));
 				}
 				string strPlik = DataInterface.ZapiszPlik(strFolder, "OFERTA.TXT", lines);
-				MessageBox.Show(this, "Zapisano " + lines.Count.ToString() + " towarów do pliku " + strPlik + ".",
+				MessageBox.Show(this, "Zapisano wierszy: " + lines.Count.ToString() + "\nPlik: " + strPlik,
 								"Eksport cennika", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			} catch (Exception exc) {
 				MessageBox.Show(this, "Wystąpił błąd.\n" + exc.Message, "Błąd eksportu",

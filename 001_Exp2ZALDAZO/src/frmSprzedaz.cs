@@ -105,7 +105,7 @@ namespace Exp2ZALDAZO
 										Math.Round(dCena, 2, MidpointRounding.AwayFromZero).ToString("0.00", DataInterface.FormatLiczb) }));
 				}
 				string strPlik = DataInterface.ZapiszPlik(strFolder, "DOWODY.TXT", lines);
-				MessageBox.Show(this, "Zapisano " + lines.Count.ToString() + " pozycji do pliku " + strPlik + ".",
+				MessageBox.Show(this, "Zapisano wierszy: " + lines.Count.ToString() + "\nPlik: " + strPlik,
 								"Eksport sprzedaży", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			} catch (Exception exc) {
 				MessageBox.Show(this, "Wystąpił błąd.\n" + exc.Message, "Błąd eksportu",
