@@ -59,6 +59,9 @@ namespace Exp2ZALDAZO
 					return;
 				int nMagazyn = Convert.ToInt32(par["adr_NIP"]);
 				int nTypCeny = Convert.ToInt32(par["adr_Faks"]);
+				// W kolejności pozycji cmbTypCeny: netto, netto po rabacie, brutto, brutto po rabacie, magazynowa.
+				string strCena = new string[] { "ob_CenaNetto", "ob_CenaNetto", "ob_CenaBrutto",
+												"ob_CenaBrutto", "ob_CenaMag" }[nTypCeny - 1];
 				int nSymbol = Convert.ToInt32(par["adr_Powiat"]);
 				string strSymbol = (nSymbol == 0) ? "kh_Symbol" : "kh_Pole" + nSymbol.ToString();
 				string strKod = (par["adr_Kod"].ToString() == "2") ? "kk_Kod" : "tw_PodstKodKresk";
@@ -86,12 +89,7 @@ namespace Exp2ZALDAZO
 				
 				List<string> lines = new List<string>();
 				foreach (DataRowView row in view) {
-					decimal[] aCeny = new decimal[] { Convert.ToDecimal(row["ob_CenaNetto"]),
-													Convert.ToDecimal(row["ob_CenaNetto"]),
-													Convert.ToDecimal(row["ob_CenaBrutto"]),
-													Convert.ToDecimal(row["ob_CenaBrutto"]),
-													Convert.ToDecimal(row["ob_CenaMag"]) };
-					decimal dCena = aCeny[nTypCeny - 1];
+					decimal dCena = Convert.ToDecimal(row[strCena]);
 					// Ceny po rabacie: 2 - netto, 4 - brutto.
 					if (nTypCeny == 2 || nTypCeny == 4)
 						dCena = dCena * (100 - Convert.ToDecimal(row["ob_Rabat"])) / 100;
