@@ -76,6 +76,27 @@ namespace Exp2ZALDAZO.Tests
 		}
 
 		[Fact]
+		public void CancellingAFolderDialogKeepsBothSavedFolders()
+		{
+			Pomoc.Baza(Slowniki);
+			DataInterface.KhParametrTable = "kh_Parametr";
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(DataInterface.AppRegistryPath + "\\Parametry")) {
+				key.SetValue("Folder", "/tmp/dowody");
+				key.SetValue("FolderCennik", "/tmp/oferta");
+			}
+			using (OleDbConnection con = new OleDbConnection(Pomoc.OleDb))
+			using (frmParametry f = new frmParametry(con)) {
+				con.Open();
+				f.Show();
+				// Pomoc closes each folder dialog as soon as it comes up: the user's cancel.
+				Assert.Equal(new[] { "Browse For Folder" }, Pomoc.Kliknij(f, "btnKatalog"));
+				Assert.Equal(new[] { "Browse For Folder" }, Pomoc.Kliknij(f, "btnKatalogCennik"));
+				Assert.Equal(new[] { "/tmp/dowody", "/tmp/oferta" }, new[] { Pomoc.Kontrolka<TextBox>(f, "txtKatalog").Text,
+					Pomoc.Kontrolka<TextBox>(f, "txtKatalogCennik").Text });
+			}
+		}
+
+		[Fact]
 		public void ListsTheNonEmptyCustomFieldNamesAndTheWarehouses()
 		{
 			Pomoc.Baza(Slowniki);

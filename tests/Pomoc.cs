@@ -54,7 +54,7 @@ namespace Exp2ZALDAZO.Tests
 		}
 
 		/// <summary>
-		/// Runs A_action while a timer answers each message box that comes up; returns their captions.
+		/// Runs A_action while a timer closes each message box or common dialog that comes up; returns their captions.
 		/// </summary>
 		public static List<string> Komunikaty(Action A_action)
 		{
@@ -65,7 +65,7 @@ namespace Exp2ZALDAZO.Tests
 				timer.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-						if (f.GetType().Name == "MessageBoxForm")
+						if (f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm")
 						{
 							captions.Add(f.Text);
 							f.Close();

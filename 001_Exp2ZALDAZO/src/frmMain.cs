@@ -200,9 +200,10 @@ namespace Exp2ZALDAZO
 		
 		private void CmdParametryClick(object sender, System.EventArgs e)
 		{
-			// Shares the open connection instead of a string, and the dialog is not disposed here.
-			frmParametry fParams = new frmParametry(m_Connection);
-			fParams.ShowDialog(this);
+			// Shares the open connection instead of a string.
+			using (frmParametry fParams = new frmParametry(m_Connection)) {
+				fParams.ShowDialog(this);
+			}
 		}
 
 

@@ -53,6 +53,7 @@ namespace Exp2ZALDAZO
 				
 				OraValue = appKey.GetValue("FolderCennik", "");
 				txtKatalogCennik.Text = OraValue.ToString();
+				appKey.Close();
 			}
 			
 			using ( c = new OleDbCommand()) {
@@ -269,6 +270,7 @@ namespace Exp2ZALDAZO
 			if (appKey != null) {
 				appKey.SetValue("Folder", txtKatalog.Text);
 				appKey.SetValue("FolderCennik", txtKatalogCennik.Text);
+				appKey.Close();
 			}
 			//
 			using ( c = new OleDbCommand()) {
@@ -340,15 +342,18 @@ namespace Exp2ZALDAZO
 			// The same folder dialog is shared by both buttons, so its description is reset before
 			// each use.
 			myFolderBrowser.Description = "Wskaż miejsce zapisu pliku DOWODY.TXT";
-			myFolderBrowser.ShowDialog(this);
-			txtKatalog.Text = myFolderBrowser.SelectedPath;
+			// Only OK takes the chosen folder. Cancel keeps the one in the box.
+			if (myFolderBrowser.ShowDialog(this) == DialogResult.OK) {
+				txtKatalog.Text = myFolderBrowser.SelectedPath;
+			}
 		}
 		
 		void BtnKatalogCennikClick(object sender, System.EventArgs e)
 		{
 			myFolderBrowser.Description = "Wskaż miejsce zapisu pliku OFERTA.TXT";
-			myFolderBrowser.ShowDialog(this);
-			txtKatalogCennik.Text = myFolderBrowser.SelectedPath;
+			if (myFolderBrowser.ShowDialog(this) == DialogResult.OK) {
+				txtKatalogCennik.Text = myFolderBrowser.SelectedPath;
+			}
 		}
 		
 		#endregion
