@@ -120,7 +120,7 @@ namespace Dalrilin
 				arrow[0] = new Point(X, Y);
 				arrow[1] = new Point(X, Y+ArrowHeight);
 				arrow[2] = new Point(X+ArrowWidth, Y+ArrowHeight/2);
-				g.FillPolygon(new SolidBrush(Color.Black), arrow);
+				g.FillPolygon(Brushes.Black, arrow);
 			}
 			else // Normal state.
 			{
@@ -132,6 +132,7 @@ namespace Dalrilin
 					draw_brush = new SolidBrush(DataGridTableStyle.BackColor);
 				g.FillRectangle(draw_brush, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
 			}
+			draw_brush.Dispose();
 		}
 
 		protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum)

@@ -37,6 +37,7 @@ namespace Dalrilin
 			// The preferred size is the width of a ten-character numeric sample plus 2, measured
 			// once. Longer formats are not covered by it.
 			SizeF ssf = g.MeasureString("9999-99-99", ColumnFont);
+			g.Dispose();
 			colsize = new Size((int)ssf.Width+2, (int)ssf.Height);
 			WidthChanged += new EventHandler(CheckWidth);
 			HeaderTextChanged += new EventHandler(CalcMinWidth);
@@ -48,6 +49,7 @@ namespace Dalrilin
 			this.gridview = grid;
 			Graphics g = Graphics.FromHwnd(gridview.FindForm().Handle);
 			SizeF ssf = g.MeasureString("9999-99-99", ColumnFont);
+			g.Dispose();
 			colsize = new Size((int)ssf.Width+2, (int)ssf.Height);
 			WidthChanged += new EventHandler(CheckWidth);
 			HeaderTextChanged += new EventHandler(CalcMinWidth);
@@ -181,6 +183,8 @@ namespace Dalrilin
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);
+					if (selected)
+						ppc.draw.Dispose();
 				}
 				else if (gridview!=null && gridview.ColumnPaintCtrl != null) 
 				{
@@ -196,12 +200,17 @@ namespace Dalrilin
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);
+					if (selected)
+						ppc.draw.Dispose();
 				}
 				else
 				{
 					g.DrawString(val, ColumnFont, draw_brush, TextBounds, format);
 				}
+				format.Dispose();
 			}
+			draw_brush.Dispose();
+			back_brush.Dispose();
 		}
 
 
@@ -231,12 +240,14 @@ namespace Dalrilin
 			{
 				RegistryKey RK = Registry.CurrentUser.CreateSubKey(grid.RegisterPrefsPath);
 				RK.SetValue(HeaderText, Width);
+				RK.Close();
 			}
 
 			if (gridview!=null && gridview.RegisterPrefsPath != null && gridview.RegisterPrefsPath != "")
 			{
 				RegistryKey RK = Registry.CurrentUser.CreateSubKey(gridview.RegisterPrefsPath);
 				RK.SetValue(HeaderText, Width);
+				RK.Close();
 			}
 		}
 
@@ -252,11 +263,13 @@ namespace Dalrilin
 			{
 				Graphics g = Graphics.FromHwnd(grid.FindForm().Handle);
 				ssf = g.MeasureString(HeaderText, ColumnFont);
+				g.Dispose();
 			}
 			else if (gridview != null)
 			{
 				Graphics g = Graphics.FromHwnd(gridview.FindForm().Handle);
 				ssf = g.MeasureString(HeaderText, ColumnFont);
+				g.Dispose();
 			}
 			else
 			{

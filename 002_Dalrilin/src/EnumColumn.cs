@@ -61,6 +61,7 @@ namespace Dalrilin
 				if (h < (int)ssf.Height)
 					h = (int)ssf.Height;
 			}
+			g.Dispose();
 			// The width floor matches TextColumn: at least 10, plus 2, so the smallest preferred
 			// width is 12.
 			if (w < 10) // Avoid small column width
@@ -100,6 +101,7 @@ namespace Dalrilin
 				if (h < (int)ssf.Height)
 					h = (int)ssf.Height;
 			}
+			g.Dispose();
 			if (w < 10) // Avoid small column width
 				w = 10;
 			if (gridview.Height < h)
@@ -232,6 +234,8 @@ namespace Dalrilin
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);
+					if (selected)
+						ppc.draw.Dispose();
 				}
 				else if (gridview!=null && gridview.ColumnPaintCtrl != null) 
 				{
@@ -247,12 +251,17 @@ namespace Dalrilin
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);
+					if (selected)
+						ppc.draw.Dispose();
 				}
 				else
 				{
 					g.DrawString(val, ColumnFont, draw_brush, TextBounds, format);
 				}
+				format.Dispose();
 			}
+			draw_brush.Dispose();
+			back_brush.Dispose();
 		}
 
 		protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum)
@@ -281,12 +290,14 @@ namespace Dalrilin
 			{
 				RegistryKey RK = Registry.CurrentUser.CreateSubKey(grid.RegisterPrefsPath);
 				RK.SetValue(HeaderText, Width);
+				RK.Close();
 			}
 
 			if (gridview!=null && gridview.RegisterPrefsPath != null && gridview.RegisterPrefsPath != "")
 			{
 				RegistryKey RK = Registry.CurrentUser.CreateSubKey(gridview.RegisterPrefsPath);
 				RK.SetValue(HeaderText, Width);
+				RK.Close();
 			} 
 
 		}
@@ -302,11 +313,13 @@ namespace Dalrilin
 			{
 				Graphics g = Graphics.FromHwnd(grid.FindForm().Handle);
 				ssf = g.MeasureString(HeaderText, ColumnFont);
+				g.Dispose();
 			}
 			else if (gridview != null)
 			{
 				Graphics g = Graphics.FromHwnd(gridview.FindForm().Handle);
 				ssf = g.MeasureString(HeaderText, ColumnFont);
+				g.Dispose();
 			}
 			else
 			{

@@ -74,6 +74,7 @@ namespace Dalrilin
 					if (width != null)
 						cs.Width = Convert.ToInt32(width);
 				}
+			RK.Close();
 		}
 	}
 }

@@ -196,6 +196,8 @@ namespace Dalrilin
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);
+					if (selected)
+						ppc.draw.Dispose();
 				}
 				else if (gridview!=null && gridview.ColumnPaintCtrl != null) 
 				{
@@ -211,12 +213,17 @@ namespace Dalrilin
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);
+					if (selected)
+						ppc.draw.Dispose();
 				}
 				else
 				{
 					g.DrawString(val, ColumnFont, draw_brush, TextBounds, format);
 				}
+				format.Dispose();
 			}
+			draw_brush.Dispose();
+			back_brush.Dispose();
 		}
 
 		protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum)
@@ -247,12 +254,14 @@ namespace Dalrilin
 			{
 				RegistryKey RK = Registry.CurrentUser.CreateSubKey(grid.RegisterPrefsPath);
 				RK.SetValue(HeaderText, Width);
+				RK.Close();
 			}
 
 			if (gridview!=null && gridview.RegisterPrefsPath != null && gridview.RegisterPrefsPath != "")
 			{
 				RegistryKey RK = Registry.CurrentUser.CreateSubKey(gridview.RegisterPrefsPath);
 				RK.SetValue(HeaderText, Width);
+				RK.Close();
 			} 
 
 		}
@@ -269,11 +278,13 @@ namespace Dalrilin
 			{
 				Graphics g = Graphics.FromHwnd(grid.FindForm().Handle);
 				ssf = g.MeasureString(HeaderText, ColumnFont);
+				g.Dispose();
 			}
 			else if (gridview != null)
 			{
 				Graphics g = Graphics.FromHwnd(gridview.FindForm().Handle);
 				ssf = g.MeasureString(HeaderText, ColumnFont);
+				g.Dispose();
 			}
 			else
 			{
