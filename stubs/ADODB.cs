@@ -2,12 +2,7 @@
 // takes a Connection and reads its connection string, and nothing more is used.
 namespace ADODB
 {
-	public interface _Connection
-	{
-		string ConnectionString { get; set; }
-	}
-
-	public class Connection : _Connection
+	public class Connection
 	{
 		public string ConnectionString { get; set; }
 	}

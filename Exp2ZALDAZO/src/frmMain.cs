@@ -18,19 +18,18 @@ namespace Exp2ZALDAZO
 			InitializeComponent();
 
 			#region polaczenie
-			string strebr = "";
-			strebr = ((ADODB._Connection)con).ConnectionString;
+			string strPolaczenie = con.ConnectionString;
 			// Indexing the last character throws on an empty connection string. The added ';'
 			// keeps the appended keywords from merging into the previous value.
-			if (!strebr[strebr.Length - 1].Equals(';'))
+			if (!strPolaczenie[strPolaczenie.Length - 1].Equals(';'))
 			{
-				strebr = strebr + ";";
+				strPolaczenie = strPolaczenie + ";";
 			}
-			strebr = strebr + "Connection Timeout=100;";
-			strebr = strebr + "Current Language=Polish;";
+			strPolaczenie = strPolaczenie + "Connection Timeout=100;";
+			strPolaczenie = strPolaczenie + "Current Language=Polish;";
 			// Builds a separate OLE DB connection from the ADODB one's string, so this form owns
 			// it and must dispose it on close.
-			m_Connection = new OleDbConnection(strebr);
+			m_Connection = new OleDbConnection(strPolaczenie);
 			#endregion
 		}
 
