@@ -12,7 +12,7 @@ namespace Exp2ZALDAZO
 		private System.Windows.Forms.Button cmdCennik;
 		private System.Windows.Forms.Button cmdSprzedaz;
 
-		#region jak_tu
+		#region Konstruktor, ładowanie i zamknięcie formatki
 		public frmMain(ADODB.Connection con)
 		{
 			InitializeComponent();
