@@ -178,7 +178,7 @@ namespace Dalrilin
 					ppc.data = grid.dataView[RowNum].Row.ItemArray;
 					ppc.column = grid.Connection.Columns[ListNumber];
 					ppc.grid = grid;
- 					grid.ColumnPaintCtrl((object)this, ppc);
+ 					grid.ColumnPaintCtrl(this, ppc);
 					// The selection foreground overrides any brush the hook returned.
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
@@ -196,7 +196,7 @@ namespace Dalrilin
 					ppc.data = gridview.dataView[RowNum].Row.ItemArray;
 					ppc.grid = gridview;
 					ppc.style = this;
-					gridview.ColumnPaintCtrl((object)this, ppc);
+					gridview.ColumnPaintCtrl(this, ppc);
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);

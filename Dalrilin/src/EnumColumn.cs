@@ -228,7 +228,7 @@ namespace Dalrilin
 					ppc.data = grid.dataView[RowNum].Row.ItemArray;
 					ppc.column = grid.Connection.Columns[ListNumber];
 					ppc.grid = grid;
- 					grid.ColumnPaintCtrl((object)this, ppc);
+ 					grid.ColumnPaintCtrl(this, ppc);
 					// Selected rows always use the selection foreground, whatever brush the hook
 					// chose.
 					if (selected)
@@ -247,7 +247,7 @@ namespace Dalrilin
 					ppc.data = gridview.dataView[RowNum].Row.ItemArray;
 					ppc.grid = gridview;
 					ppc.style = this;
-					gridview.ColumnPaintCtrl((object)this, ppc);
+					gridview.ColumnPaintCtrl(this, ppc);
 					if (selected)
 						ppc.draw = new SolidBrush(DataGridTableStyle.SelectionForeColor);
 					g.DrawString(ppc.strval, ppc.font, ppc.draw, TextBounds, ppc.format);

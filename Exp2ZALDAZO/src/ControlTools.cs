@@ -19,7 +19,7 @@ namespace Exp2ZALDAZO
 
 			// Blocks characters with special meaning in SQL text and LIKE patterns: percent,
 			// quote, semicolon and opening bracket.
-			switch (Convert.ToChar(e.KeyChar))
+			switch (e.KeyChar)
 			{
 				case '%':
 				case '\'':
